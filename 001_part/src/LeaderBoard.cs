@@ -13,7 +13,7 @@ public class LeaderBoard : MonoBehaviour
 
 	public void SubmitScore()
 	{
-		
+		SA_Singleton<GooglePlayManager>.instance.SubmitScoreById("YOUR_LEADERBOARD_ID",PlayerPrefs.GetInt("score"));
 	}
 
 }
