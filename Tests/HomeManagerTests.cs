@@ -98,20 +98,22 @@ public class HomeManagerTests : LevelTest
 		PlayerPrefs.SetInt("Currency", 600);
 		PlayerPrefs.SetInt("Gem", 1);
 		Start();
-		home.NextCharacterList();
-		home.ShowUnlockCharacter();
+		// Browses to the next character, once the list stands still, and opens its unlock pop-up.
+		void OfferNext()
+		{
+			Wait(0.3f);
+			home.NextCharacterList();
+			home.ShowUnlockCharacter();
+		}
+		OfferNext();
 		home.UnlockCharacterByCoin();
 		Assert.Equal(("100", 1, false, offer), (home.coinText.text, PlayerPrefs.GetInt("Character1"), home.buyPopUp.activeSelf, home.buyMessage.text));
-		Wait(0.3f);
-		home.NextCharacterList();
-		home.ShowUnlockCharacter();
+		OfferNext();
 		home.UnlockCharacterByCoin();
 		Assert.Equal(("not enough coins", 100, 0, true), (home.buyMessage.text, PlayerPrefs.GetInt("Currency"), PlayerPrefs.GetInt("Character2"), home.buyPopUp.activeSelf));
 		home.UnlockCharacterByGem();
 		Assert.Equal(("0", 1, false, offer), (home.gemsText.text, PlayerPrefs.GetInt("Character2"), home.buyPopUp.activeSelf, home.buyMessage.text));
-		Wait(0.3f);
-		home.NextCharacterList();
-		home.ShowUnlockCharacter();
+		OfferNext();
 		home.UnlockCharacterByGem();
 		Assert.Equal(("not enough gems", 0, 0, true), (home.buyMessage.text, PlayerPrefs.GetInt("Gem"), PlayerPrefs.GetInt("Character3"), home.buyPopUp.activeSelf));
 	}
