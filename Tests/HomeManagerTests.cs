@@ -29,7 +29,7 @@ public class HomeManagerTests : LevelTest
 	}
 
 	[Fact]
-	public void StartShowsSavedValuesAndSignsInOnce()
+	public void StartShowsSavedValuesAndSignsInEachLaunch()
 	{
 		PlayerPrefs.SetInt("Currency", 7);
 		PlayerPrefs.SetInt("Gem", 3);
@@ -42,9 +42,10 @@ public class HomeManagerTests : LevelTest
 		Assert.Contains("Analytics: screen HomeScene", output.ToString());
 		home.ShowLD();
 		Assert.Contains("leaderboard YOUR_LEADERBOARD_ID, score 42", output.ToString());
+		// A new launch, with Service=1 saved by the last one, signs in again.
 		GooglePlayConnection.state = GPConnectionState.STATE_DISCONNECTED;
 		Start();
-		Assert.Equal(GPConnectionState.STATE_DISCONNECTED, GooglePlayConnection.state);
+		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.state);
 	}
 
 	[Fact]

@@ -42,9 +42,7 @@ public class HomeManager : MonoBehaviour
 		
 		SA_Singleton<GooglePlayConnection>.instance.addEventListener("player_connected", OnPlayerConnected);
 		if(GooglePlayConnection.state!=GPConnectionState.STATE_CONNECTED){
-			if(PlayerPrefs.GetInt("Service")!=1){
-				SA_Singleton<GooglePlayConnection>.instance.connect();
-			}
+			SA_Singleton<GooglePlayConnection>.instance.connect();
 		}
 		SA_Singleton<GooglePlayManager>.instance.SubmitScoreById("YOUR_LEADERBOARD_ID",PlayerPrefs.GetInt("score"));
 		GoogleAnalytics.LogScreen("HomeScene");
